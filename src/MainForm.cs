@@ -108,6 +108,9 @@ namespace PNEvFolha {
       radarCommandList.SetCommand(exibirBarraFerramentasMenuItem, radarCommandList.ExibirBarraFerramentasCommand);
 	    radarCommandList.SetCommand(arquivoImprimirMenuItem, radarCommandList.ImprimirCommand);
 	    radarCommandList.SetCommand(editarLimparMenuItem, radarCommandList.LimparCommand);
+	    radarCommandList.SetCommand(editarRecortarMenuItem, radarCommandList.RecortarCommand);
+	    radarCommandList.SetCommand(editarCopiarMenuItem, radarCommandList.CopiarCommand);
+	    radarCommandList.SetCommand(editarColarMenuItem, radarCommandList.ColarCommand);
 	    radarCommandList.SetCommand(ajudaSobreMenuItem, radarCommandList.SobreCommand);
 	    radarCommandList.SetCommand(ajudaAjudaRadarMenuItem, radarCommandList.AjudaDoRadarCommand);
 	    radarCommandList.SetCommand(arquivoSairMenuItem, radarCommandList.SairCommand);
@@ -664,7 +667,7 @@ namespace PNEvFolha {
       // 
       // novoCodigoRequiredFieldValidator
       // 
-      this.novoCodigoRequiredFieldValidator.ControlToValidate = null;
+      this.novoCodigoRequiredFieldValidator.ControlToValidate = this.novoCodigoTextBox;
       this.novoCodigoRequiredFieldValidator.CustomMessage = false;
       this.novoCodigoRequiredFieldValidator.Enabled = true;
       this.novoCodigoRequiredFieldValidator.ErrorMessage = "É necessário informar o novo código";

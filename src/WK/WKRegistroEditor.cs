@@ -1,0 +1,75 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace WK.Windows.Forms {
+  public delegate void RegistroEventHandler(object sender, RegistroEventArgs e);
+
+  public class RegistroEventArgs : EventArgs {
+    public RegistroEventArgs(object[] registros) {
+      Registros = registros;
+    }
+
+    public object[] Registros { get; private set; }
+  }
+
+  // Edits the records of one kind, either a new one (inclusion) or existing ones, and keeps the
+  // list that the grid shows. The form shows and reads back the records through the events.
+  public abstract class WKRegistroEditor {
+    public StatusBar StatusBar { get; set; }
+
+    public object[] Registros { get; private set; }
+
+    public bool EmInclusao { get; private set; }
+
+    public IList Lista { get; private set; }
+
+    public event RegistroEventHandler MostraRegistros;
+    public event RegistroEventHandler RecuperaRegistros;
+    public event EventHandler ListaAtualizada;
+
+    protected abstract object NovoRegistro();
+
+    protected abstract IList Carrega();
+
+    protected abstract void GravaRegistro(object registro);
+
+    public void OnInclusao() {
+      EmInclusao = true;
+      Registros = new object[] { NovoRegistro() };
+      Mostra();
+    }
+
+    public virtual void EditaRegistros(object[] registros, bool mostra) {
+      EmInclusao = false;
+      Registros = registros;
+      if (mostra)
+        Mostra();
+    }
+
+    public void Recupera() {
+      if (RecuperaRegistros != null)
+        RecuperaRegistros(this, new RegistroEventArgs(Registros));
+    }
+
+    public void Grava() {
+      foreach (object registro in Registros)
+        GravaRegistro(registro);
+      if (StatusBar != null)
+        StatusBar.Panels[0].Text = "Registro gravado";
+      Atualiza();
+    }
+
+    // Reloads the list from the data.
+    public void Atualiza() {
+      Lista = Carrega();
+      if (ListaAtualizada != null)
+        ListaAtualizada(this, EventArgs.Empty);
+    }
+
+    private void Mostra() {
+      if (MostraRegistros != null)
+        MostraRegistros(this, new RegistroEventArgs(Registros));
+    }
+  }
+}
