@@ -90,7 +90,8 @@ public class EditorTests : Janela {
     Assert.Equal(new[] { "1;Salário", "9;Faltas" }, Gravados());
     ClicaLinha(0);
     Digita("novoCodigoTextBox", "9");
-    Assert.Throws<InvalidOperationException>(() => Campo<Button>("okButton").PerformClick());
+    Campo<Button>("okButton").PerformClick();
+    Assert.Equal("Já existe um evento com o código 9.", Campo<StatusBar>("radarStatusBar").Panels[0].Text);
     Assert.Equal(new[] { "1;Salário", "9;Faltas" }, Gravados());
   }
 

@@ -13,7 +13,7 @@ public class ImportacaoTests : Janela {
     File.WriteAllLines(arquivo, new[] { "2;Faltas", "x;Código ruim", "3;Férias" });
     NoDialogo<RadarImportacaoForm>(d => {
       d.Controls.OfType<TextBox>().Single().Text = arquivo;
-      d.AcceptButton.PerformClick();
+      d.Controls.OfType<Button>().Single(b => b.Text == "Importar").PerformClick();
     });
     var mensagens = Mensagens();
     Clica("menuItem1");

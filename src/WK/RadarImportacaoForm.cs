@@ -33,7 +33,6 @@ namespace WK.Radar.Windows {
       cancelarButton.DialogResult = DialogResult.Cancel;
       cancelarButton.SetBounds(269, 44, 75, 23);
       Controls.AddRange(new Control[] { arquivoLabel, arquivoTextBox, procurarButton, importarButton, cancelarButton });
-      AcceptButton = importarButton;
       CancelButton = cancelarButton;
       ClientSize = new System.Drawing.Size(352, 76);
       FormBorderStyle = FormBorderStyle.FixedDialog;

@@ -52,11 +52,18 @@ namespace WK.Windows.Forms {
         RecuperaRegistros(this, new RegistroEventArgs(Registros));
     }
 
+    // Tells in the status bar that the records were saved, or why the data refused them.
     public void Grava() {
-      foreach (object registro in Registros)
-        GravaRegistro(registro);
+      string mensagem = "Registro gravado";
+      try {
+        foreach (object registro in Registros)
+          GravaRegistro(registro);
+      }
+      catch (InvalidOperationException e) {
+        mensagem = e.Message;
+      }
       if (StatusBar != null)
-        StatusBar.Panels[0].Text = "Registro gravado";
+        StatusBar.Panels[0].Text = mensagem;
       Atualiza();
     }
 
