@@ -106,15 +106,25 @@ public class EditorTests : Janela {
   }
 
   [Fact]
-  public void IncluirLimparAndAtualizar() {
+  public void IncluirGoesBackToInclusion() {
     AbreEmpresa("1;Salário");
     ClicaLinha(0);
     Clica("editarIncluirMenuItem");
     Assert.Equal("Inclusão", Campo<Label>("acaoLabel").Text);
     Assert.Equal("2", Texto("codigoTextBox"));
+  }
+
+  [Fact]
+  public void LimparClearsTheFields() {
+    AbreEmpresa();
     Digita("descricaoTextBox", "Faltas");
     Clica("editarLimparMenuItem");
     Assert.Equal("", Texto("descricaoTextBox"));
+  }
+
+  [Fact]
+  public void AtualizarReloadsTheList() {
+    AbreEmpresa("1;Salário");
     File.WriteAllText(Path.Combine(pasta, "eventos1.xml"), "<Eventos><Evento Codigo='5' Descricao='Férias'/></Eventos>");
     Clica("exibirAtualizarMenuItem");
     Assert.Equal(new[] { "5;Férias" }, Grade());

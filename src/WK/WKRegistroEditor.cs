@@ -16,9 +16,9 @@ namespace WK.Windows.Forms {
   // Edits the records of one kind, either a new one (inclusion) or existing ones, and keeps the
   // list that the grid shows. The form shows and reads back the records through the events.
   public abstract class WKRegistroEditor {
-    public StatusBar StatusBar { get; set; }
+    private object[] registros;
 
-    public object[] Registros { get; private set; }
+    public StatusBar StatusBar { get; set; }
 
     public bool EmInclusao { get; private set; }
 
@@ -36,27 +36,27 @@ namespace WK.Windows.Forms {
 
     public void OnInclusao() {
       EmInclusao = true;
-      Registros = new object[] { NovoRegistro() };
+      registros = new object[] { NovoRegistro() };
       Mostra();
     }
 
     public virtual void EditaRegistros(object[] registros, bool mostra) {
       EmInclusao = false;
-      Registros = registros;
+      this.registros = registros;
       if (mostra)
         Mostra();
     }
 
     public void Recupera() {
       if (RecuperaRegistros != null)
-        RecuperaRegistros(this, new RegistroEventArgs(Registros));
+        RecuperaRegistros(this, new RegistroEventArgs(registros));
     }
 
     // Tells in the status bar that the records were saved, or why the data refused them.
     public void Grava() {
       string mensagem = "Registro gravado";
       try {
-        foreach (object registro in Registros)
+        foreach (object registro in registros)
           GravaRegistro(registro);
       }
       catch (InvalidOperationException e) {
@@ -76,7 +76,7 @@ namespace WK.Windows.Forms {
 
     private void Mostra() {
       if (MostraRegistros != null)
-        MostraRegistros(this, new RegistroEventArgs(Registros));
+        MostraRegistros(this, new RegistroEventArgs(registros));
     }
   }
 }
