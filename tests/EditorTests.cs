@@ -1,13 +1,12 @@
-using System;
 using System.IO;
 using System.Linq;
-using WK.Radar.Windows;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using PNEvFolha;
 using WK;
 using WK.Radar;
+using WK.Radar.Windows;
 using WK.Windows.Forms.Validators;
 using Xunit;
 
@@ -15,7 +14,7 @@ public class EditorTests : Janela {
   [Fact]
   public void StartsInInclusionWithNoCompanyOpen() {
     Assert.Equal("Inclusão", Campo<Label>("acaoLabel").Text);
-    Assert.Equal(new[] { "&Arquivo", "&Editar", "E&xibir", "Aj&uda" }, new[] { 0, 1, 2, 3 }.Select(i => form.Menu.MenuItems[i].Text));
+    Assert.Equal(new[] { "&Arquivo", "&Editar", "E&xibir", "Aj&uda" }, form.Menu.MenuItems.Cast<MenuItem>().Select(i => i.Text));
     DataGridView grade = Campo<DataGridView>("wkGrid");
     Assert.Equal("Código", grade.Columns[0].HeaderText);
     Assert.Equal("Descrição", grade.Columns[1].HeaderText);
