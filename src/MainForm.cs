@@ -749,13 +749,12 @@ namespace PNEvFolha {
 					Editor.Recupera();
 					Editor.Grava();
           Editor.OnInclusao();
+				  // Runs only after a save, so a failed one keeps the typed codes. It also runs
+				  // after Editor.OnInclusao, so the suggestion skips the record just saved.
+				  SugereCodigo();
 				}
 				finally {
 					Cursor = Cursors.Arrow;
-				  // Runs in the finally block, so a new code is suggested even when Recupera or
-				  // Grava throws. It also runs after Editor.OnInclusao, so the suggestion skips
-				  // the record just saved.
-				  SugereCodigo();
         }
       }
 		}
@@ -818,6 +817,7 @@ namespace PNEvFolha {
       if (frm.ImportouRegistros) {
         RadarWinApp.Current.Atualiza();
       }
+      frm.Dispose();
     }
 
     private void menuItem5_Click(object sender, System.EventArgs e) {

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -89,9 +90,10 @@ public class EditorTests : Janela {
     Assert.Equal(new[] { "1;Salário", "9;Faltas" }, Gravados());
     ClicaLinha(0);
     Digita("novoCodigoTextBox", "9");
-    Campo<Button>("okButton").PerformClick();
-    Assert.Equal("Já existe um evento com o código 9.", Campo<StatusBar>("radarStatusBar").Panels[0].Text);
+    Assert.Equal("Já existe um evento com o código 9.", Assert.Throws<InvalidOperationException>(() => Campo<Button>("okButton").PerformClick()).Message);
+    Assert.Equal("9", Texto("novoCodigoTextBox"));
     Assert.Equal(new[] { "1;Salário", "9;Faltas" }, Gravados());
+    Assert.Equal(Gravados(), Grade());
   }
 
   [Fact]

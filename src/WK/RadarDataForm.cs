@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using WK.Windows;
@@ -21,6 +22,18 @@ namespace WK.Radar.Windows {
       set {
         dataControlsParent = value;
         value.Enabled = RadarInstance.TemEmpresaAberta;
+      }
+    }
+
+    // Under Mono an exception from a dialog key (Enter on the AcceptButton) skips
+    // Application.ThreadException and ends the program; it goes there as a click's does.
+    protected override bool ProcessDialogKey(Keys keyData) {
+      try {
+        return base.ProcessDialogKey(keyData);
+      }
+      catch (Exception e) {
+        Application.OnThreadException(e);
+        return true;
       }
     }
 

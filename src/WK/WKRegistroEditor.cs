@@ -52,19 +52,20 @@ namespace WK.Windows.Forms {
         RecuperaRegistros(this, new RegistroEventArgs(registros));
     }
 
-    // Tells in the status bar that the records were saved, or why the data refused them.
+    // Tells in the status bar whether the records were saved; a refusal goes to the caller. The
+    // list is reloaded either way, as it holds the records that Recupera filled.
     public void Grava() {
-      string mensagem = "Registro gravado";
+      string mensagem = "";
       try {
         foreach (object registro in registros)
           GravaRegistro(registro);
+        mensagem = "Registro gravado";
       }
-      catch (InvalidOperationException e) {
-        mensagem = e.Message;
+      finally {
+        if (StatusBar != null)
+          StatusBar.Panels[0].Text = mensagem;
+        Atualiza();
       }
-      if (StatusBar != null)
-        StatusBar.Panels[0].Text = mensagem;
-      Atualiza();
     }
 
     // Reloads the list from the data.
