@@ -62,7 +62,7 @@ namespace PNEvFolha {
 		private WK.Windows.Forms.Validators.RequiredFieldValidator codigoRequiredFieldValidator;
 		private WK.Windows.Forms.Validators.RequiredFieldValidator novoCodigoRequiredFieldValidator;
 		private WK.Windows.Forms.Validators.RequiredFieldValidator descricaoRequiredFieldValidator;
-		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem arquivoImportarMenuItem;
 		private System.Windows.Forms.MenuItem menuItem3;
 		private System.Windows.Forms.MenuItem menuItem4;
 		private WK.Windows.Forms.Command importarEventosCommand;
@@ -169,7 +169,7 @@ namespace PNEvFolha {
       this.menuItem3 = new System.Windows.Forms.MenuItem();
       this.arquivoImprimirMenuItem = new System.Windows.Forms.MenuItem();
       this.menuItem4 = new System.Windows.Forms.MenuItem();
-      this.menuItem1 = new System.Windows.Forms.MenuItem();
+      this.arquivoImportarMenuItem = new System.Windows.Forms.MenuItem();
       this.separator2MenuItem = new System.Windows.Forms.MenuItem();
       this.arquivoSairMenuItem = new System.Windows.Forms.MenuItem();
       this.editarMenuItem = new System.Windows.Forms.MenuItem();
@@ -356,7 +356,7 @@ namespace PNEvFolha {
             this.menuItem3,
             this.arquivoImprimirMenuItem,
             this.menuItem4,
-            this.menuItem1,
+            this.arquivoImportarMenuItem,
             this.separator2MenuItem,
             this.arquivoSairMenuItem});
       this.arquivoMenuItem.Text = "&Arquivo";
@@ -392,12 +392,12 @@ namespace PNEvFolha {
       this.menuItem4.Index = 4;
       this.menuItem4.Text = "-";
       // 
-      // menuItem1
+      // arquivoImportarMenuItem
       // 
-      this.radarCommandList.SetCommand(this.menuItem1, this.importarEventosCommand);
-      this.menuItem1.Index = 5;
-      this.menuItem1.Text = "&Importar...";
-      this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+      this.radarCommandList.SetCommand(this.arquivoImportarMenuItem, this.importarEventosCommand);
+      this.arquivoImportarMenuItem.Index = 5;
+      this.arquivoImportarMenuItem.Text = "&Importar...";
+      this.arquivoImportarMenuItem.Click += new System.EventHandler(this.arquivoImportarMenuItem_Click);
       // 
       // separator2MenuItem
       // 
@@ -804,7 +804,7 @@ namespace PNEvFolha {
       codigoTextBox.Text = novoCodigoTextBox.Text;
     }
 
-    private void menuItem1_Click(object sender, System.EventArgs e) {
+    private void arquivoImportarMenuItem_Click(object sender, System.EventArgs e) {
       RadarImportacaoForm frm = new RadarImportacaoForm();
       frm.Modulo = Modulo.PontoNet;
       frm.Funcao = "EventoFolhaImp";

@@ -21,7 +21,7 @@ public class EditorTests : Janela {
     Assert.Equal("Descrição", grade.Columns[1].HeaderText);
     Assert.False(Campo<Panel>("dataPanel").Enabled);
     Assert.False(Campo<MenuItem>("arquivoFecharEmpresaMenuItem").Enabled);
-    Assert.False(Campo<MenuItem>("menuItem1").Enabled);
+    Assert.False(Campo<MenuItem>("arquivoImportarMenuItem").Enabled);
   }
 
   [Fact]

@@ -16,7 +16,7 @@ public class ImportacaoTests : Janela {
       d.Controls.OfType<Button>().Single(b => b.Text == "Importar").PerformClick();
     });
     var mensagens = Mensagens();
-    Clica("menuItem1");
+    Clica("arquivoImportarMenuItem");
     Assert.Contains("2 registro(s) gravado(s), 1 linha(s) recusada(s).", mensagens);
     Assert.Equal(new[] { "1;Salário", "2;Faltas", "3;Férias" }, Gravados());
     Assert.Equal(Gravados(), Grade());

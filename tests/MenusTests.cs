@@ -75,7 +75,7 @@ public class MenusTests : Janela {
   [Fact]
   public void AHighlightedItemDescribesItsCommand() {
     StatusBar barra = Campo<StatusBar>("radarStatusBar");
-    Campo<MenuItem>("menuItem1").PerformSelect();
+    Campo<MenuItem>("arquivoImportarMenuItem").PerformSelect();
     Assert.Equal("Importar eventos folha", barra.Panels[0].Text);
     typeof(Form).GetMethod("OnMenuComplete", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
     Assert.Equal("", barra.Panels[0].Text);
