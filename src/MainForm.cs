@@ -51,11 +51,11 @@ namespace PNEvFolha {
 		private WK.Windows.Forms.Validators.FormValidator formValidator;
 		private System.Windows.Forms.MenuItem editarExcluirMenuItem;
 		private System.Windows.Forms.MenuItem editarLimparMenuItem;
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label codigoLabel;
+		private System.Windows.Forms.Label descricaoLabel;
 		private WK.Windows.Forms.WKTextBox codigoTextBox;
 		private WK.Windows.Forms.WKTextBox descricaoTextBox;
-		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label novoCodigoLabel;
 		private WK.Windows.Forms.WKTextBox novoCodigoTextBox;
 		private WK.Windows.Forms.WKGridColumn codigoEventoFolhaColumn;
 		private WK.Windows.Forms.WKGridColumn descricaoEventoFolhaColumn;
@@ -191,11 +191,11 @@ namespace PNEvFolha {
       this.ajudaConteudoIndiceMenuItem = new System.Windows.Forms.MenuItem();
       this.separator5MenuItem = new System.Windows.Forms.MenuItem();
       this.ajudaSobreMenuItem = new System.Windows.Forms.MenuItem();
-      this.label1 = new System.Windows.Forms.Label();
-      this.label2 = new System.Windows.Forms.Label();
+      this.codigoLabel = new System.Windows.Forms.Label();
+      this.descricaoLabel = new System.Windows.Forms.Label();
       this.codigoTextBox = new WK.Windows.Forms.WKTextBox();
       this.descricaoTextBox = new WK.Windows.Forms.WKTextBox();
-      this.label3 = new System.Windows.Forms.Label();
+      this.novoCodigoLabel = new System.Windows.Forms.Label();
       this.novoCodigoTextBox = new WK.Windows.Forms.WKTextBox();
       this.dataPanel = new System.Windows.Forms.Panel();
       this.mainMenu = new System.Windows.Forms.MainMenu(this.components);
@@ -550,29 +550,29 @@ namespace PNEvFolha {
       this.ajudaSobreMenuItem.Index = 3;
       this.ajudaSobreMenuItem.Text = "&Sobre Eventos Folha";
       // 
-      // label1
+      // codigoLabel
       // 
-      this.formDataBinder.SetBindActions(this.label1, WK.Windows.Forms.DataBindActions.Recupera);
-      this.formDataBinder.SetBindFormat(this.label1, WK.Windows.Forms.DataBindFormat.NilSeVazio);
-      this.formDataBinder.SetBindProperty(this.label1, null);
-      this.radarCommandList.SetCommand(this.label1, null);
-      this.label1.Location = new System.Drawing.Point(16, 48);
-      this.label1.Name = "label1";
-      this.label1.Size = new System.Drawing.Size(64, 23);
-      this.label1.TabIndex = 4;
-      this.label1.Text = "Código:";
+      this.formDataBinder.SetBindActions(this.codigoLabel, WK.Windows.Forms.DataBindActions.Recupera);
+      this.formDataBinder.SetBindFormat(this.codigoLabel, WK.Windows.Forms.DataBindFormat.NilSeVazio);
+      this.formDataBinder.SetBindProperty(this.codigoLabel, null);
+      this.radarCommandList.SetCommand(this.codigoLabel, null);
+      this.codigoLabel.Location = new System.Drawing.Point(16, 48);
+      this.codigoLabel.Name = "codigoLabel";
+      this.codigoLabel.Size = new System.Drawing.Size(64, 23);
+      this.codigoLabel.TabIndex = 4;
+      this.codigoLabel.Text = "Código:";
       // 
-      // label2
+      // descricaoLabel
       // 
-      this.formDataBinder.SetBindActions(this.label2, WK.Windows.Forms.DataBindActions.Recupera);
-      this.formDataBinder.SetBindFormat(this.label2, WK.Windows.Forms.DataBindFormat.NilSeVazio);
-      this.formDataBinder.SetBindProperty(this.label2, null);
-      this.radarCommandList.SetCommand(this.label2, null);
-      this.label2.Location = new System.Drawing.Point(16, 72);
-      this.label2.Name = "label2";
-      this.label2.Size = new System.Drawing.Size(64, 23);
-      this.label2.TabIndex = 5;
-      this.label2.Text = "Descrição:";
+      this.formDataBinder.SetBindActions(this.descricaoLabel, WK.Windows.Forms.DataBindActions.Recupera);
+      this.formDataBinder.SetBindFormat(this.descricaoLabel, WK.Windows.Forms.DataBindFormat.NilSeVazio);
+      this.formDataBinder.SetBindProperty(this.descricaoLabel, null);
+      this.radarCommandList.SetCommand(this.descricaoLabel, null);
+      this.descricaoLabel.Location = new System.Drawing.Point(16, 72);
+      this.descricaoLabel.Name = "descricaoLabel";
+      this.descricaoLabel.Size = new System.Drawing.Size(64, 23);
+      this.descricaoLabel.TabIndex = 5;
+      this.descricaoLabel.Text = "Descrição:";
       // 
       // codigoTextBox
       // 
@@ -598,17 +598,17 @@ namespace PNEvFolha {
       this.descricaoTextBox.Size = new System.Drawing.Size(328, 20);
       this.descricaoTextBox.TabIndex = 7;
       // 
-      // label3
+      // novoCodigoLabel
       // 
-      this.formDataBinder.SetBindActions(this.label3, WK.Windows.Forms.DataBindActions.Recupera);
-      this.formDataBinder.SetBindFormat(this.label3, WK.Windows.Forms.DataBindFormat.NilSeVazio);
-      this.formDataBinder.SetBindProperty(this.label3, null);
-      this.radarCommandList.SetCommand(this.label3, null);
-      this.label3.Location = new System.Drawing.Point(256, 48);
-      this.label3.Name = "label3";
-      this.label3.Size = new System.Drawing.Size(80, 16);
-      this.label3.TabIndex = 8;
-      this.label3.Text = "Novo Código:";
+      this.formDataBinder.SetBindActions(this.novoCodigoLabel, WK.Windows.Forms.DataBindActions.Recupera);
+      this.formDataBinder.SetBindFormat(this.novoCodigoLabel, WK.Windows.Forms.DataBindFormat.NilSeVazio);
+      this.formDataBinder.SetBindProperty(this.novoCodigoLabel, null);
+      this.radarCommandList.SetCommand(this.novoCodigoLabel, null);
+      this.novoCodigoLabel.Location = new System.Drawing.Point(256, 48);
+      this.novoCodigoLabel.Name = "novoCodigoLabel";
+      this.novoCodigoLabel.Size = new System.Drawing.Size(80, 16);
+      this.novoCodigoLabel.TabIndex = 8;
+      this.novoCodigoLabel.Text = "Novo Código:";
       // 
       // novoCodigoTextBox
       // 
@@ -629,11 +629,11 @@ namespace PNEvFolha {
       this.dataPanel.AutoScrollMinSize = new System.Drawing.Size(425, 170);
       this.dataPanel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
       this.dataPanel.Controls.Add(this.novoCodigoTextBox);
-      this.dataPanel.Controls.Add(this.label3);
+      this.dataPanel.Controls.Add(this.novoCodigoLabel);
       this.dataPanel.Controls.Add(this.descricaoTextBox);
       this.dataPanel.Controls.Add(this.codigoTextBox);
-      this.dataPanel.Controls.Add(this.label2);
-      this.dataPanel.Controls.Add(this.label1);
+      this.dataPanel.Controls.Add(this.descricaoLabel);
+      this.dataPanel.Controls.Add(this.codigoLabel);
       this.dataPanel.Controls.Add(this.acaoLabel);
       this.dataPanel.Controls.Add(this.cancelarButton);
       this.dataPanel.Controls.Add(this.okButton);
